@@ -203,4 +203,88 @@ namespace Ralrolio.Evolution.Interoperability.HRPortalEmpleado {
             return ((ws_cod_empleadosWS)(this)).ws_cod_empleados_TabularQueryAsync(inValue);
         }
     }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class ws_cod_empleados_Query {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="ws_cod_empleados_Query", Namespace="http://ws_cod_empleados.ws.localhost/", Order=0)]
+        public ws_cod_empleados_QueryBody Body;
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://ws_cod_empleados.ws.localhost/")]
+    public partial class ws_cod_empleados_QueryBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string m_UserName;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string m_Password;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string m_Company;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=3)]
+        public bool m_bCount;
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class ws_cod_empleados_QueryResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="ws_cod_empleados_QueryResponse", Namespace="http://ws_cod_empleados.ws.localhost/", Order=0)]
+        public ws_cod_empleados_QueryResponseBody Body;
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://ws_cod_empleados.ws.localhost/")]
+    public partial class ws_cod_empleados_QueryResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string @return;
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class ws_cod_empleados_TabularQuery {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="ws_cod_empleados_TabularQuery", Namespace="http://ws_cod_empleados.ws.localhost/", Order=0)]
+        public ws_cod_empleados_TabularQueryBody Body;
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://ws_cod_empleados.ws.localhost/")]
+    public partial class ws_cod_empleados_TabularQueryBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string m_UserName;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string m_Password;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string m_Company;
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class ws_cod_empleados_TabularQueryResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="ws_cod_empleados_TabularQueryResponse", Namespace="http://ws_cod_empleados.ws.localhost/", Order=0)]
+        public ws_cod_empleados_TabularQueryResponseBody Body;
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://ws_cod_empleados.ws.localhost/")]
+    public partial class ws_cod_empleados_TabularQueryResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public ws_cod_empleados_TabularQueryResponseTable Records;
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.CollectionDataContractAttribute(Name="ws_cod_empleados_TabularQueryResponseTable", Namespace="http://ws_cod_empleados.ws.localhost/", ItemName="Record")]
+    public class ws_cod_empleados_TabularQueryResponseTable : System.Collections.Generic.List<ws_cod_empleados_TabularQueryResponseStructure> {
+    }
 }
