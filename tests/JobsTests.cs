@@ -26,6 +26,7 @@ namespace Ralrolio.Evolution.Interoperability.Tests
 
         static JobsTests()
         {
+            // Logger configures log4net on first use; the test's appender is added after that.
             Logger.Write(TraceLevel.Off, null, null);
             ((Hierarchy)LogManager.GetRepository()).Root.AddAppender(log);
         }
