@@ -158,6 +158,8 @@ namespace Ralrolio.Evolution.Interoperability
                     }
                     else if (args[0] == "createFileAbsentismo")
                     {
+                        ws_cod_empleadosWSClient ws = null;
+
                         try
                         {
                             ValidationHRInfinityAbsentismo();
@@ -165,7 +167,7 @@ namespace Ralrolio.Evolution.Interoperability
                             // The employee code list is fetched before the Initialize entry is
                             // written, so a web service failure is logged with no preceding start
                             // message.
-                            var ws = new ws_cod_empleadosWSClient();
+                            ws = new ws_cod_empleadosWSClient();
 
                             var tables = ws.ws_cod_empleados_TabularQuery(UserAbsentismos, PwdAbsentismos, CompanyAbsentismos);
 
@@ -191,6 +193,7 @@ namespace Ralrolio.Evolution.Interoperability
                         }
                         catch (Exception ex)
                         {
+                            ws?.Abort();
 
                             Logger.Write(TraceLevel.Error, "createFileAbsentismo", ex.Message);
                         }
