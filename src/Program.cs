@@ -22,7 +22,7 @@ namespace Ralrolio.Evolution.Interoperability
     public class Program
     {
 
-        private static IHRInfinityService hrInfininityService;
+        private static IHRInfinityService hrInfinityService;
         /// <summary>
         /// Built on first use, which in every job comes after its validation call, so bad settings
         /// fail before any unit of work is created.
@@ -31,12 +31,12 @@ namespace Ralrolio.Evolution.Interoperability
         {
             get
             {
-                if (hrInfininityService == null)
+                if (hrInfinityService == null)
                 {
-                    hrInfininityService = new HRInfinityService(new EFRepositoryFactory(new RalrolioUnitOfWork()));
+                    hrInfinityService = new HRInfinityService(new EFRepositoryFactory(new RalrolioUnitOfWork()));
                 }
 
-                return hrInfininityService;
+                return hrInfinityService;
             }
         }
 

@@ -176,7 +176,7 @@ namespace Ralrolio.Evolution.Interoperability.Tests
         /// </summary>
         private static string Run(params string[] args)
         {
-            typeof(Program).GetField("hrInfininityService", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(Program).GetField("hrInfinityService", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             log.Clear();
             Program.Main(args);
             return string.Join("\n", log.GetEvents().Select(e => e.Level + " " + e.RenderedMessage));
