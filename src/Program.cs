@@ -230,7 +230,7 @@ namespace Ralrolio.Evolution.Interoperability
                 
             if (string.IsNullOrEmpty(Uri))
             {
-                throw new Exception(ResourceProviderFactory.TranslateLabel("UriConConfig"));
+                throw new Exception(ResourceProviderFactory.TranslateLabel("UriNoConfig"));
             }
                 
         }
