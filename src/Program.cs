@@ -169,18 +169,16 @@ namespace Ralrolio.Evolution.Interoperability
                             // message.
                             ws = new ws_cod_empleadosWSClient();
 
-                            var tables = ws.ws_cod_empleados_TabularQuery(UserAbsentismos, PwdAbsentismos, CompanyAbsentismos);
+                            var records = ws.ws_cod_empleados_TabularQuery(UserAbsentismos, PwdAbsentismos, CompanyAbsentismos);
 
                             IList<HRBASRalrolio> lstHRBASRalrolio = new List<HRBASRalrolio>();
 
 
-                            foreach (ws_cod_empleados_TabularQueryResponseStructure hRBASRalrolio in tables)
+                            foreach (ws_cod_empleados_TabularQueryResponseStructure record in records)
                             {
-                                // Each row's COD_BAS, PRSOCI and PRMATR are passed positionally to
+                                // Each record's COD_BAS, PRSOCI and PRMATR are passed positionally to
                                 // the constructor; keep this order if either side changes.
-                                HRBASRalrolio hrBASRalrolio = new HRBASRalrolio(hRBASRalrolio.COD_BAS, hRBASRalrolio.PRSOCI, hRBASRalrolio.PRMATR);
-
-                                lstHRBASRalrolio.Add(hrBASRalrolio);
+                                lstHRBASRalrolio.Add(new HRBASRalrolio(record.COD_BAS, record.PRSOCI, record.PRMATR));
                             }
 
                             Logger.Write(TraceLevel.Info, "createFileAbsentismo", "Initialize createFileAbsentismo");
